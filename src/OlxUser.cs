@@ -1,0 +1,10 @@
+/*
+ * Wraps a single OlxUserData value under the lowercase property data.
+ */
+namespace Obsalin
+{
+   public class OlxUser
+   {
+      public OlxUserData data { get; set; }
+   }
+}
