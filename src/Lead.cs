@@ -1,0 +1,13 @@
+/*
+ * A seller kept by the run, under the seller's id.
+ */
+namespace Obsalin
+{
+   public class Lead
+   {
+      public string Id { get; set; }
+      public string Name { get; set; }
+      public string Phone { get; set; }
+      public string Url { get; set; }
+   }
+}
