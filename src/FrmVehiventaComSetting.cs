@@ -98,8 +98,8 @@ namespace Obsalin
         Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
 
         are = 2;
-        if (this.IntervalListMin.Text == "") this.IntervalListMin.Text = "400";
-        if (this.IntervalListMax.Text == "") this.IntervalListMax.Text = "800";
+        if (this.IntervalListMin.Text == "") this.IntervalListMin.Text = "1";
+        if (this.IntervalListMax.Text == "") this.IntervalListMax.Text = "5";
         if (this.IntervalNextPageMin.Text == "") this.IntervalNextPageMin.Text = "1";
         if (this.IntervalNextPageMax.Text == "") this.IntervalNextPageMax.Text = "5";
         if (this.IntervalDetailMin.Text == "") this.IntervalDetailMin.Text = "1";
@@ -107,6 +107,7 @@ namespace Obsalin
         if (this.FilterUrls.Text.Right(1) == "\n") this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 1);
 
         are = 3;
+        foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
         Session.Cfg.Username = Username.Text;
         Session.Cfg.Password = Password.Text.EncryptRSA("");
         Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
@@ -122,6 +123,7 @@ namespace Obsalin
       catch (Exception ex)
       {
         Debug($"try error at line {are} : " + ex.Message, "");
+        MessageBox.Show(this, ex.Message, this.Text);
       }
     }
 
@@ -162,7 +164,7 @@ namespace Obsalin
       this.LblOptions.Text = cur.Options;
       this.IsSaveOnlyHasPhone.Text = cur.IsSaveOnlyHasPhone;
       this.LblInterval.Text = cur.Interval;
-      this.LblIntervalList.Text = cur.GetDetail;
+      this.LblIntervalList.Text = cur.GetList;
       this.LblIntervalNextPage.Text = cur.NextPage;
       this.LblIntervalDetail.Text = cur.GetDetail;
       this.LblSecond1.Text = cur.Seconds;

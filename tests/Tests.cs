@@ -81,6 +81,14 @@ public class Tests : IDisposable
 
         Get<UITextBox>(frm, "Username").Text = "bob";
         Get<UITextBox>(frm, "Password").Text = "secret";
+        Get<UITextBox>(frm, "IntervalListMin").Text = "x";
+        string told = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
+        timer.Tick += (s, e) => { var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != frm && f.Modal); if (box != null) { told = box.Text; box.Close(); timer.Stop(); } };
+        Get<Button>(frm, "btnOK").PerformClick();
+        Assert.Equal(frm.Text, told);
+        Assert.Equal("ana", session.Cfg.Username);
+
         Get<UITextBox>(frm, "IntervalListMin").Text = "";
         Get<UITextBox>(frm, "IntervalNextPageMax").Text = "7";
         Get<UITextBox>(frm, "FilterUrls").Text = "spam.example\n";
@@ -90,7 +98,7 @@ public class Tests : IDisposable
         var cfg = session.Cfg;
         Assert.Equal("bob", cfg.Username);
         Assert.NotEqual("secret", cfg.Password);
-        Assert.Equal(400, cfg.IntervalListMin);
+        Assert.Equal(1, cfg.IntervalListMin);
         Assert.Equal(7, cfg.IntervalNextPageMax);
         Assert.Equal("spam.example", cfg.FilterUrls);
         Assert.True(cfg.IsSaveOnlyHasPhone);
