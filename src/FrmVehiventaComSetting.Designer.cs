@@ -54,7 +54,7 @@ namespace Obsalin
       this.Controls.Add(this.Tab1);
       this.Tab1.BringToFront();
 
-      this.Load += new System.EventHandler(this.FrmInstagramSetting_Load);
+      this.Load += new System.EventHandler(this.FrmVehiventaComSetting_Load);
       this.PhoneFormat.SelectedIndexChanged += new System.EventHandler(this.PhoneFormat_SelectedIndexChanged);
       this.IsSaveOnlyHasPhone.CheckedChanged += new System.EventHandler(this.IsSaveOnlyHasPhone_CheckedChanged);
       this.FilterPhoneInitial.TextChanged += new System.EventHandler(this.FilterPhoneInitial_TextChanged);

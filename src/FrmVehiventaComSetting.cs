@@ -70,7 +70,7 @@ namespace Obsalin
       if (SdhInit) SetFilterPhoneInitial();
     }
 
-    private void FrmInstagramSetting_Load(object sender, EventArgs e)
+    private void FrmVehiventaComSetting_Load(object sender, EventArgs e)
     {
       SetCfg(Session.Cfg);
       SdhInit = true;
