@@ -3,7 +3,6 @@
  * template form around it, and each later call forwards to that window.
  */
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using Obsalin.Shared;
 using Obsalin.Shared.Entity;
 
@@ -36,7 +35,7 @@ namespace Obsalin
 
         public void Stop()
         {
-            ((Form)FrmPlugin).Close();
+            FrmPlugin.Close();
         }
 
         public void ResetCount()
