@@ -90,14 +90,14 @@ namespace Obsalin
 
     private void btnOK_Click(object sender, EventArgs e)
     {
-      int are = 0;
+      int line = 0;
 
       try
       {
         Session.Cfg.PhoneFormat = this.PhoneFormat.Text;
         Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
 
-        are = 2;
+        line = 2;
         if (this.IntervalListMin.Text == "") this.IntervalListMin.Text = "1";
         if (this.IntervalListMax.Text == "") this.IntervalListMax.Text = "5";
         if (this.IntervalNextPageMin.Text == "") this.IntervalNextPageMin.Text = "1";
@@ -106,7 +106,7 @@ namespace Obsalin
         if (this.IntervalDetailMax.Text == "") this.IntervalDetailMax.Text = "10";
         if (this.FilterUrls.Text.Right(1) == "\n") this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 1);
 
-        are = 3;
+        line = 3;
         foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
         Session.Cfg.Username = Username.Text;
         Session.Cfg.Password = Password.Text.EncryptRSA("");
@@ -122,7 +122,7 @@ namespace Obsalin
       }
       catch (Exception ex)
       {
-        Debug($"try error at line {are} : " + ex.Message, "");
+        Debug($"try error at line {line} : " + ex.Message, "");
         MessageBox.Show(this, ex.Message, this.Text);
       }
     }
