@@ -185,13 +185,13 @@ namespace Obsalin
 
         if (!string.IsNullOrEmpty(this.PhoneFormat.Text) && !string.IsNullOrEmpty(this.FilterPhoneInitial.Text))
         {
-          var rule1 = this.PhoneFormat.Text.GetBetween("[", "]");
+          var prefix = this.PhoneFormat.Text.GetBetween("[", "]");
           if (this.FilterPhoneInitial.Text != "")
           {
-            var rule2 = this.FilterPhoneInitial.Text.Split(",", StringSplitOptions.None);
+            var initials = this.FilterPhoneInitial.Text.Split(",", StringSplitOptions.None);
             List<string> rules = new List<string>();
-            foreach (var str in rule2)
-              rules.Add($"{rule1}{str}xx");
+            foreach (var str in initials)
+              rules.Add($"{prefix}{str}xx");
             formatRule = String.Join("||", rules);
           }
         }
