@@ -196,7 +196,7 @@ namespace Obsalin
           }
         }
       }
-      catch (Exception ex) { App.Debug("" + ex.Message, "1DebugLog"); }
+      catch (Exception ex) { App.Debug(ex.Message, "1DebugLog"); }
 
       FilterPhoneInitialInfo.Text = formatRule + "||" + CT.Current.PhoneInitial;
     }
