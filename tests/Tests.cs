@@ -147,7 +147,6 @@ public class Tests : IDisposable
     {
         var plugin = PluginForToyota("ana");
         var session = plugin.FrmPlugin.Session;
-        plugin.Start();
         RunToEnd(plugin);
 
         Assert.Equal(new[] { "u1:525512345678", "u2:523312223344", "u5:525544332211" }, session.Results.Select(x => x.Id + ":" + x.Phone));
